@@ -446,7 +446,7 @@ namespace SelreTor
                 }
                 if (Properties.Settings.Default.Password.Length > 0)
                 {
-                    TextBoxPassword.Text = Crypt.Decrypt(Properties.Settings.Default.Password, "PLACEHOLDER_SETTINGS_KEY");
+                    TextBoxPassword.Text = Crypt.Decrypt(Properties.Settings.Default.Password, "ENCRYPTION_KEY_PLACEHOLDER");
                 }
             } catch
             {
@@ -498,7 +498,7 @@ namespace SelreTor
             if (LoginToPelvivel(strLogin, strKey))
             {
                 Properties.Settings.Default.Login = strLogin;
-                Properties.Settings.Default.Password = Crypt.Encrypt(strKey, "PLACEHOLDER_SETTINGS_KEY");
+                Properties.Settings.Default.Password = Crypt.Encrypt(strKey, "ENCRYPTION_KEY_PLACEHOLDER");
                 DialogResult = DialogResult.OK;
             } else
             {
@@ -603,7 +603,8 @@ namespace SelreTor
                         if (strData == "1")
                         {
                             strLogin = Properties.Settings.Default.Login = TextBoxJoinusLogin.Text;
-                            Properties.Settings.Default.Password = Crypt.Encrypt(TextBoxJoinusPassword.Text,"PLACEHOLDER_SETTINGS_KEY");
+                            Properties.Settings.Default.Password = Crypt.Encrypt(TextBoxJoinusPassword.Text,"ENCRYPTION_KEY_PLACEHOLDER");
+                            LoginToPelvivel(strLogin, TextBoxJoinusPassword.Text);
                             DialogResult = DialogResult.OK;
                             Close();
                         }

@@ -697,6 +697,7 @@ namespace SelreTor
             this.ToolStripButtonAdEditUpdate2.Name = "ToolStripButtonAdEditUpdate2";
             this.ToolStripButtonAdEditUpdate2.Size = new System.Drawing.Size(109, 22);
             this.ToolStripButtonAdEditUpdate2.Text = "Update preview";
+            this.ToolStripButtonAdEditUpdate2.Click += new System.EventHandler(this.ToolStripButtonAdEditUpdate_Click);
             // 
             // ToolStripButtonAdEditSave2
             // 

@@ -63,6 +63,7 @@ namespace SelreTor
             }
             else
             {
+                Enabled = true; // Mono ignores Close() on a disabled form
                 Close();
             }
         }
