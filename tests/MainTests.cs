@@ -159,7 +159,7 @@ namespace SelreTor.Tests
         public void AnAdShowsItsPreviewAndFillsTheEditTab()
         {
             int ad = InstalledAd(email, "Shoes", true);
-            int other = Server.NewAd(email, Server.SiteUrl + "/index.html", "Boots");
+            Server.NewAd(email, Server.SiteUrl + "/index.html", "Boots");
             string status = null, comment = null, title = null, url = null, country = null, status2 = null;
             Color colour = Color.Empty;
             ui.Do(() =>

@@ -160,6 +160,7 @@ namespace SelreTor.Tests
             }
             else
             {
+                top.Enabled = true; // Mono doesn't close a disabled form
                 top.Close();
             }
         }
