@@ -205,7 +205,7 @@ namespace SelreTor.Tests
                   Ui.Click(f, "ButtonConfirm");
               })
               .Answer()
-              .Do(() => { File.AppendAllText(Path.Combine(Server.SiteDir, "index.html"), script + "\n"); Ui.Click(form, "ButtonConfirm"); })
+              .Do(() => { Server.AddToPage(script); Ui.Click(form, "ButtonConfirm"); })
               .Until(() => Ui.Open<FormInstallScript>() == null)
               .Do(() => status = Status())
               .Run(main);

@@ -53,8 +53,6 @@ namespace SelreTor.Tests
             {
                 bitmap.Save(ImageFile, ImageFormat.Png);
             }
-            Properties.Settings.Default.Login = "";
-            Properties.Settings.Default.Password = "";
         }
 
         [TearDown]
@@ -166,15 +164,14 @@ namespace SelreTor.Tests
             string content = Api(email, password, "m", "getadcontent", "adid", adId.ToString());
             string folder = content.Split(new[] { "<scriptfolder>", "</scriptfolder>" }, StringSplitOptions.None)[1];
             string domain = content.Split(new[] { "<domain>", "</domain>" }, StringSplitOptions.None)[1];
-            AddScript(folder);
+            AddToPage("<script src=\"http://adnetwork.example/" + folder + "/ads.js\"></script>");
             Assert.AreEqual("OK", Api(email, password, "m", "confirmscript", "url", WebUtility.UrlEncode("http://" + domain),
                                       "domain", domain, "scriptfile", "http://adnetwork.example/" + folder + "/ads.js"));
         }
 
-        public static void AddScript(string folder)
+        public static void AddToPage(string html)
         {
-            File.AppendAllText(Path.Combine(SiteDir, "index.html"),
-                               "<script src=\"http://adnetwork.example/" + folder + "/ads.js\"></script>\n");
+            File.AppendAllText(Path.Combine(SiteDir, "index.html"), html + "\n");
         }
     }
 }
