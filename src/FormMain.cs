@@ -34,6 +34,7 @@ namespace SelreTor
         public FormMain()
         {
             InitializeComponent();
+            CreateHandle(); // Mono keeps a window disabled for good if Load disables it while it is being made
         }
         
         private void FormMain_Load(object sender, EventArgs e)

@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -437,6 +438,23 @@ namespace SelreTor.Tests
             ui.Run(main);
             StringAssert.StartsWith("Welcome", Ui.Text(main, "RichTextBoxWelcome"));
             StringAssert.Contains("New Ad", Ui.Text(main, "RichTextBoxHelp"));
+        }
+
+        // Real X input (xdotool under the tests' Xvfb, which has no window manager): Mono drops the mouse
+        // events of a window that it left disabled, whatever its Enabled property says.
+        [Test]
+        public void TheMainWindowTakesARealMouseClickAfterLogin()
+        {
+            TabControl tabs = Ui.Get<TabControl>(main, "TabControlMain");
+            TabPage help = Ui.Get<TabPage>(main, "TabPageHelp");
+            ui.Do(() =>
+            {
+                Rectangle tab = tabs.GetTabRect(tabs.TabPages.IndexOf(help));
+                Point point = tabs.PointToScreen(new Point(tab.X + tab.Width / 2, tab.Y + tab.Height / 2));
+                Process.Start("xdotool", String.Format("mousemove {0} {1} click 1", point.X, point.Y)).WaitForExit();
+            })
+            .Until(() => tabs.SelectedTab == help)
+            .Run(main);
         }
 
         [Test]
