@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Security.Cryptography;
 using System.Text;
 
@@ -7,8 +6,6 @@ namespace SelreTor
 {
     public static class Crypt
     {
-        static readonly byte[] Salt = Encoding.UTF8.GetBytes("SelreTor.Settings");
-
         public static string SHA256Hash(string text)
         {
             using (SHA256 sha = SHA256.Create())
@@ -25,40 +22,19 @@ namespace SelreTor
             }
         }
 
+        // The text is protected with the user's own data protection key (under Mono a key pair kept in
+        // the user's profile), so the program's binary and the settings file alone can't recover it;
+        // the key string only adds entropy.
         public static string Encrypt(string text, string key)
         {
-            using (Aes aes = CreateAes(key))
-            using (MemoryStream ms = new MemoryStream())
-            {
-                using (CryptoStream cs = new CryptoStream(ms, aes.CreateEncryptor(), CryptoStreamMode.Write))
-                {
-                    byte[] data = Encoding.UTF8.GetBytes(text);
-                    cs.Write(data, 0, data.Length);
-                }
-                return Convert.ToBase64String(ms.ToArray());
-            }
+            return Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(text), Encoding.UTF8.GetBytes(key),
+                                                                DataProtectionScope.CurrentUser));
         }
 
         public static string Decrypt(string text, string key)
         {
-            using (Aes aes = CreateAes(key))
-            using (MemoryStream ms = new MemoryStream(Convert.FromBase64String(text)))
-            using (CryptoStream cs = new CryptoStream(ms, aes.CreateDecryptor(), CryptoStreamMode.Read))
-            using (StreamReader sr = new StreamReader(cs, Encoding.UTF8))
-            {
-                return sr.ReadToEnd();
-            }
-        }
-
-        static Aes CreateAes(string key)
-        {
-            Aes aes = Aes.Create();
-            using (Rfc2898DeriveBytes kdf = new Rfc2898DeriveBytes(key, Salt, 1000))
-            {
-                aes.Key = kdf.GetBytes(32);
-                aes.IV = kdf.GetBytes(16);
-            }
-            return aes;
+            return Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(text), Encoding.UTF8.GetBytes(key),
+                                                                   DataProtectionScope.CurrentUser));
         }
 
         static string ToHex(byte[] bytes)

@@ -7,7 +7,7 @@ namespace SelreTor
 {
     public partial class FormEditAccount : Form
     {
-        string ApiUrl = "http://adnetwork.example/svc_fclient.php";
+        string ApiUrl = "https://adnetwork.example/svc_fclient.php";
 
         public string strEmail = "";
 

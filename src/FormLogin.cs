@@ -415,7 +415,7 @@ namespace SelreTor
 
         #region Member variables
 
-        string ApiUrl = "http://clientservice.example/svc_fclient.php";
+        string ApiUrl = "https://clientservice.example/svc_fclient.php";
 
         public string strLogin = "";
         public string strKey = "";
@@ -536,7 +536,7 @@ namespace SelreTor
                 System.Collections.Specialized.NameValueCollection nvc = new System.Collections.Specialized.NameValueCollection();
                 nvc.Add("l", TextBoxJoinusLogin.Text);
                 nvc.Add("p", Crypt.SHA256Hash(TextBoxJoinusPassword.Text).ToLower());
-                nvc.Add("c", ((rndInt % 1000000 + 100000) % 1000000).ToString());
+                nvc.Add("c", (rndInt % 900000 + 100000).ToString());
                 nvc.Add("m", "joinus");
                 byte[] data = Http.Post(strUrl, nvc);
                 if (data != null)

@@ -16,7 +16,7 @@ namespace SelreTor
 {
     public partial class FormMain : Form
     {
-        public string ApiUrl = "http://adnetwork.example/svc_fclient.php";
+        public string ApiUrl = "https://adnetwork.example/svc_fclient.php";
 
         private int iUserId = 0;
         private int iCurAdId = 0;
@@ -433,7 +433,7 @@ namespace SelreTor
             string strPassword = Crypt.Decrypt(Properties.Settings.Default.Password, "ENCRYPTION_KEY_PLACEHOLDER");
 
             string outgoingQueryString;
-            outgoingQueryString = "l=" + strLogin;
+            outgoingQueryString = "l=" + HttpUtility.UrlEncode(strLogin);
             outgoingQueryString += "&p=" + Crypt.SHA256Hash(strPassword).ToLower();
             outgoingQueryString += "&m=getadcontent";
             outgoingQueryString += "&adid=" + iAdId.ToString();
@@ -443,8 +443,12 @@ namespace SelreTor
 
             if (webResponse != null)
             {                      
-                StreamReader sr = new StreamReader(webResponse.GetResponseStream(), Encoding.UTF8);
-                string result = sr.ReadToEnd();
+                string result;
+                using (webResponse)
+                using (StreamReader sr = new StreamReader(webResponse.GetResponseStream(), Encoding.UTF8))
+                {
+                    result = sr.ReadToEnd();
+                }
 
                 if (result != "0" && result.StartsWith("<?xml"))
                 {
@@ -580,6 +584,7 @@ namespace SelreTor
             }
 
             string image = "http://adnetwork.example/adimages/" + iUserId.ToString() + "/" + iCurAdId.ToString() + ".jpg";
+            TextBoxAdEditImagePath.Text = ""; //an image file chosen before belongs to another ad or is saved already
             PictureBoxAdEditImage.Image = null;
             try{
                 PictureBoxAdEditImage.Load(image);
@@ -619,7 +624,7 @@ namespace SelreTor
                     if (citem.Value == drow["categoryid"].ToString()) break;
                     i++;
                 }
-                if (drow["categoryid"].ToString() != "0")
+                if (drow["categoryid"].ToString() != "0" && i < ComboBoxAdEditProductCategory.Items.Count)
                 {
                     ComboBoxAdEditProductCategory.SelectedIndex = i;
                 }
@@ -642,7 +647,7 @@ namespace SelreTor
                         if (citem.Value == drow["countryid"].ToString()) break;
                         i++;
                     }
-                    if (drow["countryid"].ToString() != "0")
+                    if (drow["countryid"].ToString() != "0" && i < ComboBoxAdEditCountry.Items.Count)
                     {
                         ComboBoxAdEditCountry.SelectedIndex = i;
                     }
@@ -923,6 +928,7 @@ namespace SelreTor
                         try
                         {
                             iCurAdId = Convert.ToInt32(strResponse);
+                            NewEditModeChanged(0); //the new ad is saved: a later save edits it
                             LoadAdContent(iCurAdId);//to show the new ad
                         }
                         catch
@@ -1016,7 +1022,7 @@ namespace SelreTor
                 string strPassword = Crypt.Decrypt(Properties.Settings.Default.Password, "ENCRYPTION_KEY_PLACEHOLDER");
 
                 string outgoingQueryString;
-                outgoingQueryString = "l=" + strLogin;
+                outgoingQueryString = "l=" + HttpUtility.UrlEncode(strLogin);
                 outgoingQueryString += "&p=" + Crypt.SHA256Hash(strPassword).ToLower();
 
                 if (iNewEditMode == 0)
@@ -1042,8 +1048,11 @@ namespace SelreTor
 
                 if (webResponse != null)
                 {
-                    StreamReader sr = new StreamReader(webResponse.GetResponseStream(), Encoding.UTF8);
-                    strResponse = sr.ReadToEnd();
+                    using (webResponse)
+                    using (StreamReader sr = new StreamReader(webResponse.GetResponseStream(), Encoding.UTF8))
+                    {
+                        strResponse = sr.ReadToEnd();
+                    }
                 }
             }
             catch (Exception ex)

@@ -30,9 +30,6 @@ namespace SelreTor
                 byte[] data = Encoding.UTF8.GetBytes(postData);
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
                 request.Method = "POST";
-                // the callers never close the response, and Mono keeps its connection busy until then:
-                // a group of its own keeps it from blocking the connections of later requests
-                request.ConnectionGroupName = Guid.NewGuid().ToString();
                 request.ContentType = "application/x-www-form-urlencoded";
                 request.ContentLength = data.Length;
                 using (Stream stream = request.GetRequestStream())

@@ -2,16 +2,22 @@
 """Stand-in for the ad network's server, which can't be had here.
 
 It is a plain stand-in, not the real service: it serves the API that the desktop client calls
-(svc_fclient.php on clientservice.example and adnetwork.example, one set of accounts) and the ad
-images under /adimages/, keeping everything in memory while it runs. Mail is not sent: the
-confirmation code is printed on the output. It listens on 127.0.0.1 as the client's HTTP proxy:
+(svc_fclient.php on clientservice.example and adnetwork.example, one set of accounts, over https
+only) and the ad images under /adimages/, keeping everything in memory while it runs. Mail is not
+sent: the confirmation code is printed on the output. It listens on 127.0.0.1 as the client's HTTP
+proxy, and answers an https tunnel itself with the certificate stubs/adnetwork.crt, which it makes
+on its first start and which the client's Mono must trust:
 
     python3 stubs/adnetwork.py --port 8380
+    cert-sync --user stubs/adnetwork.crt
     http_proxy=http://127.0.0.1:8380 mono src/bin/Debug/SelreTor.exe
 """
 import argparse
 import hashlib
+import os
 import re
+import ssl
+import subprocess
 import threading
 import time
 import urllib.request
@@ -299,6 +305,8 @@ def parse_multipart(content_type, body):
 class Handler(BaseHTTPRequestHandler):
     protocol_version = "HTTP/1.1"
     store = None
+    tls = None
+    secure = False
 
     def target(self):
         parts = urlsplit(self.path)
@@ -315,9 +323,18 @@ class Handler(BaseHTTPRequestHandler):
         self.close_connection = True
         self.wfile.write(data)
 
+    def do_CONNECT(self):
+        """An https request through the proxy: the tunnel is answered here, with TLS."""
+        self.send_response(200)
+        self.end_headers()
+        self.request = self.tls.wrap_socket(self.connection, server_side=True)
+        self.setup()
+        self.close_connection = False
+        self.secure = True
+
     def do_GET(self):
         host, path = self.target()
-        if host in HOSTS and path == API_PATH:
+        if host in HOSTS and path == API_PATH and self.secure:
             return self.answer(200, "")
         m = re.fullmatch(r"/adimages/(\d+)/(\d+)\.jpg", path)
         if host in HOSTS and m:
@@ -329,7 +346,7 @@ class Handler(BaseHTTPRequestHandler):
     def do_POST(self):
         host, path = self.target()
         body = self.rfile.read(int(self.headers.get("Content-Length", "0")))
-        if host not in HOSTS or path != API_PATH:
+        if host not in HOSTS or path != API_PATH or not self.secure:
             return self.answer(404, "Not found")
         ctype = self.headers.get("Content-Type", "")
         if ctype.startswith("multipart/form-data"):
@@ -343,11 +360,27 @@ class Handler(BaseHTTPRequestHandler):
         pass
 
 
+def tls_context():
+    """The hosts' certificate, made once beside this file; the client must trust it (README).
+    Its subject is new each time it is made, so that cert-sync keeps it apart from an older one."""
+    cert, key = (os.path.join(os.path.dirname(os.path.abspath(__file__)), name)
+                 for name in ("adnetwork.crt", "adnetwork.key"))
+    if not os.path.exists(cert):
+        subprocess.run(["openssl", "req", "-x509", "-newkey", "rsa:2048", "-nodes", "-days", "3650",
+                        "-keyout", key, "-out", cert, "-subj", "/O=stand-in %d/CN=%s" % (time.time(), HOSTS[0]),
+                        "-addext", "subjectAltName=" + ",".join("DNS:" + h for h in HOSTS)],
+                       check=True, capture_output=True)
+    context = ssl.SSLContext(ssl.PROTOCOL_TLS_SERVER)
+    context.load_cert_chain(cert, key)
+    return context
+
+
 def main():
     parser = argparse.ArgumentParser(description=__doc__.splitlines()[0])
     parser.add_argument("--port", type=int, default=8380)
     args = parser.parse_args()
     Handler.store = Store()
+    Handler.tls = tls_context()
     server = ThreadingHTTPServer(("127.0.0.1", args.port), Handler)
     print("listening on 127.0.0.1:%d" % server.server_address[1], flush=True)
     server.serve_forever()

@@ -1,5 +1,7 @@
 using System;
 using System.Net;
+using System.Security.Cryptography;
+using System.Text;
 using System.Windows.Forms;
 using NUnit.Framework;
 
@@ -33,6 +35,8 @@ namespace SelreTor.Tests
             Assert.AreEqual(email, status);
             Assert.AreEqual(8, statuses, "the server's lists are read with the remembered password");
             Assert.AreEqual(email, Properties.Settings.Default.Login);
+            Assert.AreEqual("pass1", Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(Properties.Settings.Default.Password),
+                Encoding.UTF8.GetBytes("ENCRYPTION_KEY_PLACEHOLDER"), DataProtectionScope.CurrentUser)), "the password is kept under the user's own key");
 
             new Ui().On<FormLogin>(form => { login = Ui.Text(form, "TextBoxLogin"); password = Ui.Text(form, "TextBoxPassword"); })
                 .Run(new FormMain());
@@ -92,6 +96,7 @@ namespace SelreTor.Tests
                 .Run(main);
             Assert.AreEqual(email, status);
             Assert.AreEqual(Server.Api(email, "pass3", "m", "getuserid"), user.ToString());
+            StringAssert.IsMatch("^[0-9]{6}$", Server.MailedCode(email));
         }
 
         [Test]

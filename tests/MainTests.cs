@@ -278,7 +278,21 @@ namespace SelreTor.Tests
         {
             int ad = InstalledAd(email, "Shoes", true);
             string tab = null, status = null, node = null;
+            string boots = Path.Combine(Server.SiteDir, "boots.png");
+            using (Bitmap bitmap = new Bitmap(20, 10))
+            {
+                bitmap.Save(boots, System.Drawing.Imaging.ImageFormat.Png);
+            }
             ui.Do(() =>
+            {
+                Ui.Click(main, "ToolStripButtonNewAd");
+                Ui.Type(main, "TextBoxAdEditUrl", Server.SiteUrl + "/index.html");
+                Ui.Type(main, "TextBoxAdEditTitle", "Boots");
+                Ui.Type(main, "TextBoxAdEditText", "Warm boots");
+            });
+            ChooseImage(boots);
+            ui.Do(() => Ui.Click(main, "ToolStripButtonAdEditSave"))
+              .Do(() =>
             {
                 ClickNode("Ad" + ad);
                 Ui.Click(main, "ToolStripAdPreviewButtonEdit");
@@ -292,6 +306,11 @@ namespace SelreTor.Tests
             Assert.AreEqual("Edit", tab);
             Assert.AreEqual("Stopped", status);
             Assert.AreEqual("Red shoes", node);
+            using (WebClient client = new WebClient())
+            {
+                Assert.AreEqual(File.ReadAllBytes(Server.ImageFile), client.DownloadData("http://adnetwork.example/adimages/" + Ui.Get<int>(main, "iUserId") + "/" + ad + ".jpg"),
+                                "the image of the ad made before stays with that ad");
+            }
         }
 
         [Test]

@@ -36,6 +36,10 @@ namespace SelreTor.Tests
                 Thread.Sleep(50);
             }
             Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + port);
+            // the stand-in answers https with its own certificate, which Mono must trust
+            ProcessStartInfo trust = new ProcessStartInfo("cert-sync", "--quiet --user " + Path.Combine(root, "stubs/adnetwork.crt"));
+            trust.UseShellExecute = false;
+            Process.Start(trust).WaitForExit();
 
             SiteDir = Path.Combine(Path.GetTempPath(), "selretor-site-" + port);
             Directory.CreateDirectory(SiteDir);
@@ -133,7 +137,7 @@ namespace SelreTor.Tests
             }
             using (WebClient client = new WebClient())
             {
-                return Encoding.UTF8.GetString(client.UploadValues("http://adnetwork.example/svc_fclient.php", values));
+                return Encoding.UTF8.GetString(client.UploadValues("https://adnetwork.example/svc_fclient.php", values));
             }
         }
 
@@ -151,7 +155,7 @@ namespace SelreTor.Tests
             values.Add("l", email);
             values.Add("p", Crypt.SHA256Hash(password).ToLower());
             values.Add("m", "putadimage");
-            Http.HttpUploadFile("http://adnetwork.example/svc_fclient.php", ImageFile, "file", "image/png", values);
+            Http.HttpUploadFile("https://adnetwork.example/svc_fclient.php", ImageFile, "file", "image/png", values);
             string answer = Api(email, password, "m", "savenewad", "adid", "0", "adurl", url, "adtitle", title,
                                 "adtext", "Text of " + title, "CategoryValue", "2", "CountryValue", "3",
                                 "protocol", "0", "adrun", run ? "true" : "false");
