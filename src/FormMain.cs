@@ -476,12 +476,6 @@ namespace SelreTor
         {             
             DataRow drow = table.Rows[0];
 
-            string adid = "";
-            if (table.Columns.Contains("id"))
-            {
-                adid = drow["id"].ToString();
-            }
-
             string domain = "";
             if (table.Columns.Contains("domain"))
             {
@@ -559,25 +553,16 @@ namespace SelreTor
         {
             DataRow drow = table.Rows[0];
             
-            string adid = "";
-            if (table.Columns.Contains("id"))
-            {
-                adid = drow["id"].ToString();
-            }
-
-            string title = "";
             if (table.Columns.Contains("title"))
             {
                 TextBoxAdEditTitle.Text = drow["title"].ToString();
             }
 
-            string text = ""; ;
             if (table.Columns.Contains("text"))
             {
                 TextBoxAdEditText.Text = drow["text"].ToString();
             }
 
-            string url = "";
             if (table.Columns.Contains("url"))
             {
                 TextBoxAdEditUrl.Text = drow["url"].ToString();
@@ -609,14 +594,7 @@ namespace SelreTor
                 strStatusid = drow["statusid"].ToString();
             }
 
-            string status = "";
-            if (table.Columns.Contains("status"))
-            {
-                status = drow["status"].ToString();
-            }
-
-            int i;
-            i = 0;
+            int i = 0;
             if (table.Columns.Contains("categoryid"))
             {
                 foreach (ComboItem citem in ComboBoxAdEditProductCategory.Items)
@@ -689,12 +667,6 @@ namespace SelreTor
                 AdPreviewButtonRestore.Enabled = false;
             }
 
-            string comment = "";
-            if (table.Columns.Contains("comment"))
-            {
-                comment = drow["comment"].ToString();
-            }
-
             string domain = "";
             if (table.Columns.Contains("domain"))
             {
@@ -721,7 +693,6 @@ namespace SelreTor
 
             if (table.Columns.Contains("scriptinstalled"))
             {
-                string scriptinstalled = drow["scriptinstalled"].ToString();
                 if (drow["scriptinstalled"].ToString() != "1")
                 {
                     FormInstallScript formInstallScript = new FormInstallScript();
@@ -1328,7 +1299,7 @@ namespace SelreTor
                     }
                 }
             }
-            catch (Exception ex)
+            catch
             {
             }
             return false;
