@@ -532,13 +532,12 @@ namespace SelreTor
                     rng.GetBytes(rndBytes);
                 }
                 int rndInt = BitConverter.ToInt32(rndBytes, 0) & int.MaxValue;
-                string strUrl = ApiUrl;
                 System.Collections.Specialized.NameValueCollection nvc = new System.Collections.Specialized.NameValueCollection();
                 nvc.Add("l", TextBoxJoinusLogin.Text);
                 nvc.Add("p", Crypt.SHA256Hash(TextBoxJoinusPassword.Text).ToLower());
                 nvc.Add("c", (rndInt % 900000 + 100000).ToString());
                 nvc.Add("m", "joinus");
-                byte[] data = Http.Post(strUrl, nvc);
+                byte[] data = Http.Post(ApiUrl, nvc);
                 if (data != null)
                 {
                     UTF8Encoding aUTF8Encoding = new UTF8Encoding();
@@ -587,13 +586,12 @@ namespace SelreTor
                     PictureBoxJoinusProgress.Visible = false;
                     return;
                 }
-                string strUrl = ApiUrl;
                 System.Collections.Specialized.NameValueCollection nvc = new System.Collections.Specialized.NameValueCollection();
                 nvc.Add("c", TextBoxJoinusCode.Text.ToUpper().Trim());
                 nvc.Add("p", "0");
                 nvc.Add("l", TextBoxJoinusLogin.Text);
                 nvc.Add("m", "confirmjoinus");
-                byte[] data = Http.Post(strUrl, nvc);
+                byte[] data = Http.Post(ApiUrl, nvc);
                 if (data != null)
                 {
                     UTF8Encoding aUTF8Encoding = new UTF8Encoding();
@@ -627,12 +625,11 @@ namespace SelreTor
         {
             bool bRet = false;
 
-            string strUrl = ApiUrl;
             System.Collections.Specialized.NameValueCollection nvc = new System.Collections.Specialized.NameValueCollection();
             nvc.Add("l", strLogin);
             nvc.Add("p", Crypt.SHA256Hash(strPassword).ToLower());
             nvc.Add("m", "login");
-            byte[] data = Http.Post(strUrl, nvc);
+            byte[] data = Http.Post(ApiUrl, nvc);
             if (data != null)
             {
                 UTF8Encoding aUTF8Encoding = new UTF8Encoding();
@@ -648,12 +645,11 @@ namespace SelreTor
 
             if (bRet)
             {
-                strUrl = ApiUrl;
                 nvc = new System.Collections.Specialized.NameValueCollection();
                 nvc.Add("l", strLogin);
                 nvc.Add("p", Crypt.SHA256Hash(strPassword).ToLower());
                 nvc.Add("m", "getuserid");
-                data = Http.Post(strUrl, nvc);
+                data = Http.Post(ApiUrl, nvc);
                 if (data != null)
                 {
                     UTF8Encoding aUTF8Encoding = new UTF8Encoding();

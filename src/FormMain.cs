@@ -75,12 +75,11 @@ namespace SelreTor
 
             string strPassword = Crypt.Decrypt(Properties.Settings.Default.Password, "ENCRYPTION_KEY_PLACEHOLDER");
 
-            string url = ApiUrl; 
             NameValueCollection outgoingQueryString = new NameValueCollection();
             outgoingQueryString.Add("l", strLogin);
             outgoingQueryString.Add("p", Crypt.SHA256Hash(strPassword).ToLower());
             outgoingQueryString.Add("m", "getadstatuslist");
-            byte[] responsebytes = Http.Post(url, outgoingQueryString);
+            byte[] responsebytes = Http.Post(ApiUrl, outgoingQueryString);
             if (responsebytes != null)
             {
                 UTF8Encoding enc = new UTF8Encoding();
@@ -113,12 +112,11 @@ namespace SelreTor
 
             string strPassword = Crypt.Decrypt(Properties.Settings.Default.Password, "ENCRYPTION_KEY_PLACEHOLDER");
 
-            string url = ApiUrl;
             NameValueCollection outgoingQueryString = new NameValueCollection();
             outgoingQueryString.Add("l", strLogin);
             outgoingQueryString.Add("p", Crypt.SHA256Hash(strPassword).ToLower());
             outgoingQueryString.Add("m", "getadcategorylist");
-            byte[] responsebytes = Http.Post(url, outgoingQueryString);
+            byte[] responsebytes = Http.Post(ApiUrl, outgoingQueryString);
 
             if (responsebytes != null)
             {
@@ -156,12 +154,11 @@ namespace SelreTor
 
             string strPassword = Crypt.Decrypt(Properties.Settings.Default.Password, "ENCRYPTION_KEY_PLACEHOLDER");
 
-            string url = ApiUrl;
             NameValueCollection outgoingQueryString = new NameValueCollection();
             outgoingQueryString.Add("l", strLogin);
             outgoingQueryString.Add("p", Crypt.SHA256Hash(strPassword).ToLower());
             outgoingQueryString.Add("m", "getadregionlist");
-            byte[] responsebytes = Http.Post(url, outgoingQueryString);
+            byte[] responsebytes = Http.Post(ApiUrl, outgoingQueryString);
 
             if (responsebytes != null)
             {
@@ -211,13 +208,12 @@ namespace SelreTor
 
             string strPassword = Crypt.Decrypt(Properties.Settings.Default.Password, "ENCRYPTION_KEY_PLACEHOLDER");
 
-            string url = ApiUrl; 
             NameValueCollection outgoingQueryString = new NameValueCollection();
             outgoingQueryString.Add("l", strLogin);
             outgoingQueryString.Add("p", Crypt.SHA256Hash(strPassword).ToLower());
             outgoingQueryString.Add("m", "getadlist");
             outgoingQueryString.Add("adstatus", strAdstatusid);
-            byte[] responsebytes = Http.Post(url, outgoingQueryString);
+            byte[] responsebytes = Http.Post(ApiUrl, outgoingQueryString);
 
             if (responsebytes != null)
             {
@@ -375,13 +371,12 @@ namespace SelreTor
             Cursor.Current = Cursors.WaitCursor;
             string strPassword = Crypt.Decrypt(Properties.Settings.Default.Password, "ENCRYPTION_KEY_PLACEHOLDER");
 
-            string url = ApiUrl;
             NameValueCollection outgoingQueryString = new NameValueCollection();
             outgoingQueryString.Add("l", strLogin);
             outgoingQueryString.Add("p", Crypt.SHA256Hash(strPassword).ToLower());
             outgoingQueryString.Add("m", "getwebsiteads");
             outgoingQueryString.Add("websiteid", iWebsiteId.ToString());
-            byte[] responsebytes = Http.Post(url, outgoingQueryString);
+            byte[] responsebytes = Http.Post(ApiUrl, outgoingQueryString);
             if (responsebytes != null)
             {
                 UTF8Encoding enc = new UTF8Encoding();
@@ -438,8 +433,7 @@ namespace SelreTor
             outgoingQueryString += "&m=getadcontent";
             outgoingQueryString += "&adid=" + iAdId.ToString();
 
-            string url = ApiUrl; 
-            HttpWebResponse webResponse = Http.PostMethod(outgoingQueryString, url);
+            HttpWebResponse webResponse = Http.PostMethod(outgoingQueryString, ApiUrl);
 
             if (webResponse != null)
             {                      
@@ -930,8 +924,7 @@ namespace SelreTor
                     outgoingQueryString.Add("p", Crypt.SHA256Hash(strPassword).ToLower());
                     outgoingQueryString.Add("m", "putadimage");
 
-                    string url = ApiUrl;
-                    strResponse = (Http.HttpUploadFile(url, strFile, "file", "text/html", outgoingQueryString));
+                    strResponse = Http.HttpUploadFile(ApiUrl, strFile, "file", "text/html", outgoingQueryString);
                 }
             }
             catch (Exception ex)
@@ -1014,8 +1007,7 @@ namespace SelreTor
                 outgoingQueryString += "&protocol=" + ((TextBoxAdEditUrl.Text.StartsWith("https")) ? "1" : "0");
                 outgoingQueryString += "&adrun=" + ((CheckBoxAdEditRunStop.Checked) ? "true" : "false");
 
-                string url = ApiUrl; 
-                HttpWebResponse webResponse = Http.PostMethod(outgoingQueryString, url);
+                HttpWebResponse webResponse = Http.PostMethod(outgoingQueryString, ApiUrl);
 
                 if (webResponse != null)
                 {
@@ -1072,13 +1064,12 @@ namespace SelreTor
             Cursor.Current = Cursors.WaitCursor;
             string strPassword = Crypt.Decrypt(Properties.Settings.Default.Password, "ENCRYPTION_KEY_PLACEHOLDER");
 
-            string url = ApiUrl; 
             NameValueCollection outgoingQueryString = new NameValueCollection();
             outgoingQueryString.Add("l", strLogin);
             outgoingQueryString.Add("p", Crypt.SHA256Hash(strPassword).ToLower());
             outgoingQueryString.Add("m", "removead");
             outgoingQueryString.Add("adid", iAdId.ToString());
-            byte[] responsebytes = Http.Post(url, outgoingQueryString);
+            byte[] responsebytes = Http.Post(ApiUrl, outgoingQueryString);
             if (responsebytes != null)
             {
                 UTF8Encoding enc = new UTF8Encoding();
@@ -1115,13 +1106,12 @@ namespace SelreTor
             Cursor.Current = Cursors.WaitCursor;
             string strPassword = Crypt.Decrypt(Properties.Settings.Default.Password, "ENCRYPTION_KEY_PLACEHOLDER");
 
-            string url = ApiUrl;
             NameValueCollection outgoingQueryString = new NameValueCollection();
             outgoingQueryString.Add("l", strLogin);
             outgoingQueryString.Add("p", Crypt.SHA256Hash(strPassword).ToLower());
             outgoingQueryString.Add("m", "restoread");
             outgoingQueryString.Add("adid", iAdId.ToString());
-            byte[] responsebytes = Http.Post(url, outgoingQueryString);
+            byte[] responsebytes = Http.Post(ApiUrl, outgoingQueryString);
             if (responsebytes != null)
             {
                 UTF8Encoding enc = new UTF8Encoding();
@@ -1218,13 +1208,12 @@ namespace SelreTor
             Cursor.Current = Cursors.WaitCursor;
             string strPassword = Crypt.Decrypt(Properties.Settings.Default.Password, "ENCRYPTION_KEY_PLACEHOLDER");
 
-            string url = ApiUrl; 
             NameValueCollection outgoingQueryString = new NameValueCollection();
             outgoingQueryString.Add("l", strLogin);
             outgoingQueryString.Add("p", Crypt.SHA256Hash(strPassword).ToLower());
             outgoingQueryString.Add("m", "getadreport");
             outgoingQueryString.Add("adid", iAdId.ToString());
-            byte[] responsebytes = Http.Post(url, outgoingQueryString);
+            byte[] responsebytes = Http.Post(ApiUrl, outgoingQueryString);
             if (responsebytes != null)
             {
                 UTF8Encoding enc = new UTF8Encoding();
@@ -1356,7 +1345,6 @@ namespace SelreTor
                 Cursor.Current = Cursors.WaitCursor;
                 string strPassword = Crypt.Decrypt(Properties.Settings.Default.Password, "ENCRYPTION_KEY_PLACEHOLDER");
 
-                string url = ApiUrl; 
                 NameValueCollection outgoingQueryString = new NameValueCollection();
                 outgoingQueryString.Add("l", strLogin);
                 outgoingQueryString.Add("p", Crypt.SHA256Hash(strPassword).ToLower());
@@ -1364,7 +1352,7 @@ namespace SelreTor
                 outgoingQueryString.Add("url", HttpUtility.UrlEncode(strUrl));
                 outgoingQueryString.Add("domain", strDomain);
                 outgoingQueryString.Add("scriptfile", strScriptFile);
-                byte[] responsebytes = Http.Post(url, outgoingQueryString);
+                byte[] responsebytes = Http.Post(ApiUrl, outgoingQueryString);
                 if (responsebytes != null)
                 {
                     UTF8Encoding enc = new UTF8Encoding();
