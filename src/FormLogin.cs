@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 
-using System.IO;
 using System.Security.Cryptography;
 using System.Text.RegularExpressions;
 
@@ -418,7 +417,7 @@ namespace SelreTor
         string ApiUrl = "https://clientservice.example/svc_fclient.php";
 
         public string strLogin = "";
-        public string strKey = "";
+        public string strPassword = "";
         public string strUserId = "0";
 
         #endregion
@@ -494,11 +493,11 @@ namespace SelreTor
             }
             this.Refresh();
             strLogin = Properties.Settings.Default.Login = TextBoxLogin.Text;
-            strKey = TextBoxPassword.Text;
-            if (LoginToPelvivel(strLogin, strKey))
+            strPassword = TextBoxPassword.Text;
+            if (LoginToPelvivel(strLogin, strPassword))
             {
                 Properties.Settings.Default.Login = strLogin;
-                Properties.Settings.Default.Password = Crypt.Encrypt(strKey, "ENCRYPTION_KEY_PLACEHOLDER");
+                Properties.Settings.Default.Password = Crypt.Encrypt(strPassword, "ENCRYPTION_KEY_PLACEHOLDER");
                 DialogResult = DialogResult.OK;
             } else
             {

@@ -1276,13 +1276,13 @@ namespace SelreTor
                 return false;
             }
 
-            System.Net.WebRequest req = System.Net.WebRequest.Create(url);
+            WebRequest req = WebRequest.Create(url);
             try
             {
-                using (System.Net.WebResponse resp = req.GetResponse())
+                using (WebResponse resp = req.GetResponse())
                 {
-                    System.Net.HttpWebResponse sr = resp as System.Net.HttpWebResponse;
-                    if (sr.StatusDescription == "OK")
+                    HttpWebResponse httpResponse = resp as HttpWebResponse;
+                    if (httpResponse.StatusDescription == "OK")
                     {
                         return true;
                     }
