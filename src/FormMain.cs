@@ -735,7 +735,7 @@ namespace SelreTor
                 TextBoxAdEditTitle.Text = TextBoxAdEditTitle.Text.Remove(i, j - i + 1);            
             }
             TextBoxAdEditTitle.Text = TextBoxAdEditTitle.Text.Replace("<", "").Replace(">", "").Replace("  ", " ").Replace("\r\n", " ").Replace("\n", " ");
-            LabelAdEditTitle.Text = String.Format("Title   {0} chars left", 80 - TextBoxAdEditTitle.Text.Length);
+            LabelAdEditTitle.Text = String.Format("Title   {0} chars left", TextBoxAdEditTitle.MaxLength - TextBoxAdEditTitle.Text.Length);
         }
 
         private void TextBoxAdEditText_TextChanged(object sender, EventArgs e)
@@ -747,7 +747,7 @@ namespace SelreTor
                 TextBoxAdEditText.Text = TextBoxAdEditText.Text.Remove(i, j - i + 1);
             }
             TextBoxAdEditText.Text = TextBoxAdEditText.Text.Replace("<", "").Replace(">", "").Replace("  ", " ").Replace("\r\n\r\n", "\r\n").Replace("\n\n", "\n");
-            LabelAdEditText.Text = String.Format("Ad text   {0} chars left", 500 - TextBoxAdEditText.Text.Length);
+            LabelAdEditText.Text = String.Format("Ad text   {0} chars left", TextBoxAdEditText.MaxLength - TextBoxAdEditText.Text.Length);
         }
 
         private void TextBoxAdEditUrl_Leave(object sender, EventArgs e)
