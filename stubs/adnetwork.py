@@ -319,6 +319,7 @@ class Handler(BaseHTTPRequestHandler):
         self.send_header("Content-Type", ctype)
         self.send_header("Content-Length", str(len(data)))
         self.send_header("Connection", "close")
+        self.send_header("Proxy-Connection", "close")  # what Mono reads through a proxy, in a tunnel too
         self.end_headers()
         self.close_connection = True
         self.wfile.write(data)
